@@ -1,0 +1,26 @@
+// Stand-in for BepInEx: the plug-in attribute, its base class and the loader's part.
+using System;
+
+namespace BepInEx
+{
+    public class BepInPlugin : Attribute
+    {
+        public BepInPlugin(string GUID, string Name, string Version)
+        {
+        }
+    }
+
+    public abstract class BaseUnityPlugin
+    {
+    }
+
+    public static class PluginLoader
+    {
+        // Creates the plug-in by its type name and calls its OnEnable, as the game does when it starts.
+        public static void Load(string typeName)
+        {
+            object plugin = Activator.CreateInstance(Type.GetType(typeName, true), true);
+            plugin.GetType().GetMethod("OnEnable").Invoke(plugin, null);
+        }
+    }
+}
