@@ -16,7 +16,7 @@ namespace BepInEx
 
     public static class PluginLoader
     {
-        // Creates the plug-in by its type name and calls its OnEnable, as the game does when it starts.
+        // As the game does when it starts.
         public static void Load(string typeName)
         {
             object plugin = Activator.CreateInstance(Type.GetType(typeName, true), true);

@@ -21,7 +21,7 @@ namespace UnityEngine
             return s_heldKeys.Contains(key);
         }
 
-        // Holds the key while running a frame about every 25 ms, then releases it and runs one more frame.
+        // Runs a frame about every 25 ms while the key is held, and one after.
         public static void Hold(KeyCode key, int milliseconds, Action frame)
         {
             s_heldKeys.Add(key);

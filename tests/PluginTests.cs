@@ -12,7 +12,7 @@ public class PluginTests
         new RainWorld().PostModsInit();
     }
 
-    // Focuses the named mod (none of that name: no mod button) and holds the key over menu frames.
+    // No mod of the name focused: no mod button has the focus.
     private static string Hold(MenuModList list, string focus, KeyCode key, int milliseconds)
     {
         ConfigContainer.FocusedElement = list.modButtons.FirstOrDefault(button => button.name == focus);
