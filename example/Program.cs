@@ -22,5 +22,5 @@ while ((line = Console.ReadLine()) != null)
     {
         Input.Hold(Enum.Parse<KeyCode>(words[0]), int.Parse(words[1]), new ConfigContainer().Update);
     }
-    Console.WriteLine(string.Join(" ", list.sortedModButtons.Select(mod => mod.name)) + ", scroll " + list.scrollPos);
+    Console.WriteLine(list + ", scroll " + list.scrollPos);
 }

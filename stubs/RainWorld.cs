@@ -46,6 +46,11 @@ namespace Menu.Remix
             }
         }
 
+        public override string ToString()
+        {
+            return string.Join(" ", sortedModButtons.Select(button => button.name));
+        }
+
         public void SwitchSelectMode(bool selectMode)
         {
         }

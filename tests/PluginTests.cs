@@ -17,7 +17,7 @@ public class PluginTests
     {
         ConfigContainer.FocusedElement = list.modButtons.FirstOrDefault(button => button.name == focus);
         Input.Hold(key, milliseconds, new ConfigContainer().Update);
-        return string.Join(" ", list.sortedModButtons.Select(button => button.name));
+        return list.ToString();
     }
 
     [Fact]
