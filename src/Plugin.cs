@@ -127,12 +127,12 @@ namespace RemixMenuTweaks
 
         private static void MoveMod(MenuModList.ModButton entry, bool up)
         {
-            MenuModList.ModButton filter = entry._list.modButtons.FirstOrDefault(button => button.selectOrder == entry.selectOrder + (up ? -1 : 1));
-            if (filter is null)
+            MenuModList.ModButton neighbour = entry._list.modButtons.FirstOrDefault(button => button.selectOrder == entry.selectOrder + (up ? -1 : 1));
+            if (neighbour is null)
             {
                 return;
             }
-            filter.selectOrder += up ? 1 : -1;
+            neighbour.selectOrder += up ? 1 : -1;
             entry.selectOrder += up ? -1 : 1;
             entry._list.RefreshAllButtons();
             entry._list.SwitchSelectMode(false);
@@ -142,11 +142,11 @@ namespace RemixMenuTweaks
         private static void ScrollToMod(MenuModList.ModButton entry)
         {
             s_actuallyScroll = true;
-            MenuModList.ModButton filter = entry._list.sortedModButtons.Where(button => button.selectEnabled).FirstOrDefault(button => button.selectOrder == entry.selectOrder - 1);
+            MenuModList.ModButton modAbove = entry._list.sortedModButtons.Where(button => button.selectEnabled).FirstOrDefault(button => button.selectOrder == entry.selectOrder - 1);
 
-            if (filter is not null)
+            if (modAbove is not null)
             {
-                entry._list.ScrollToShow(filter.index);
+                entry._list.ScrollToShow(modAbove.index);
             }
             s_actuallyScroll = false;
         }
